@@ -1,6 +1,8 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using System.Text.Encodings.Web;
 using System.Text.Json;
+using System.Text.Unicode;
 
 namespace Telvalor.Extensions.Logging;
 
@@ -31,10 +33,7 @@ public static class LoggingBuilderExtensions
                 options.UseUtcTimestamp = true;
                 options.JsonWriterOptions = new JsonWriterOptions
                 {
-                    Encoder = System.Text.Encodings.Web.JavaScriptEncoder.Create(new System.Text.Unicode.UnicodeRange[] {
-                    System.Text.Unicode.UnicodeRanges.BasicLatin,
-                    System.Text.Unicode.UnicodeRanges.Cyrillic
-                }),
+                    Encoder = JavaScriptEncoder.Create(UnicodeRanges.BasicLatin, UnicodeRanges.Cyrillic),
                     Indented = false
                 };
             });
